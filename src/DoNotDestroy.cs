@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class DoNotDestroy : MonoBehaviour {
+
+	public static AudioSource asc;
+	// Use this for initialization
+	void Start(){
+		AudioSource so = GetComponent<AudioSource>();
+		if(asc != null && asc != so)
+		{
+			Destroy (gameObject);
+		}else{
+			asc = so;
+			DontDestroyOnLoad (gameObject);
+		}
+	}
+	
+	public static void Play()
+	{
+		if(asc != null)
+		{
+			asc.enabled = true;
+		}
+	}
+	
+	public static void Stop()
+	{
+		if(asc != null)
+		{
+			asc.enabled = false;
+		}
+	}
+	
+	public static void TempStop(float time = 1f)
+	{
+		if(asc != null)
+		{
+			asc.enabled = false;
+			asc.GetComponent<DoNotDestroy>().Invoke("Resume",time);
+		}
+	}
+	private static void Resume()
+	{
+		asc.enabled = true;
+	}
+}

@@ -1,0 +1,95 @@
+using UnityEngine;
+using System.Collections;
+
+public class Helicopter : MonoBehaviour {
+
+	public Transform handle;
+	Vector2 v;
+	public Transform Choper;
+	public GameObject Missile;
+	float A;
+	Vector3 a;
+	bool Stop;
+	public Rigidbody2D missileBody;
+	// Use this for initialization
+	void Start () {
+		GameObject m = Instantiate<GameObject>(Missile);
+		m.transform.localPosition = new Vector3 (transform.position.x, transform.position.y, -0.5f);
+		StartCoroutine("MissileGenerator");
+		if(FindObjectsOfType<Helicopter>().Length > 1)
+		{
+			Destroy (gameObject);
+		}
+		
+		a = new Vector3(0,0, 1.5f);
+		if(ShareApp.fast)
+		{
+			GetComponent<ConstantForce2D>().relativeForce = new Vector2(0, 700);
+			a = new Vector3(0,0, 2f);
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(GameState.isPaused())
+		{
+			StopAllCoroutines();
+		}else if(GameState.isOver())
+		{
+			StopAllCoroutines();
+		}
+		if(GameState.isPlaying())
+		{
+			missileBody.velocity = Vector3.zero;
+			if(Stop)
+			{
+				missileBody.constraints = RigidbodyConstraints2D.None;
+				Stop = false;
+			}
+			v = AutoMove.location - transform.position;
+			float a1 = Mathf.Atan2(v.y, v.x)*Mathf.Rad2Deg;
+		
+			v = handle.position - transform.position;
+			float b = Mathf.Atan2(v.y, v.x)*Mathf.Rad2Deg;
+		
+			A = a1 - b;
+			if((A > 0 && A<180) || (A <= -180 && A > -360))
+			{
+				transform.Rotate (a);
+			}else if((A >= 180 && A< 360) || (A < 0 && A>=-180))
+			{
+				transform.Rotate (-a);
+			}
+		}else{
+			if(!Stop)
+			{
+				Stop = true;
+				missileBody.constraints =  RigidbodyConstraints2D.FreezeAll;
+			}
+		}
+	}
+	public static Vector3 GetPosition(float degrees, float dist)
+	{
+		// Convert degrees to radians
+		float b = degrees * Mathf.PI / 180;
+		
+		return new Vector3(Mathf.Sin(b) * dist, Mathf.Cos(b) * dist, 0);
+	}
+	
+	IEnumerator MissileGenerator()
+	{
+		yield return new WaitForSeconds(5f);
+		GameObject m = Instantiate<GameObject>(Missile);
+		m.transform.localPosition = new Vector3 (transform.position.x, transform.position.y, -0.5f);
+		
+		StartCoroutine("MissileGenerator");
+		
+		
+		
+	}
+	
+	void OnCollisionEnter2D(Collision2D other)
+	{
+		Destroy (gameObject);
+	}
+}

@@ -1,0 +1,24 @@
+/*
+ * Jump finds PlayerObject and calls AddForce on its Rigidbody2D with (0, 0, -100). The other
+ * callbacks are empty.
+ */
+using UnityEngine;
+
+public class JumpCat : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	public void Jump()
+	{
+		GameObject cat = GameObject.Find("PlayerObject");
+		cat.GetComponent<Rigidbody2D>().AddForce(new Vector3(0, 0, -100));
+	}
+}

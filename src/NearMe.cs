@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class NearMe : MonoBehaviour
+{
+	public GameObject shoot1;
+
+	bool active;
+
+	// Use this for initialization
+	void Start ()
+    {
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+		if(!active)
+        {
+			Missile[] bs = FindObjectsOfType<Missile>();
+			bool play = false;
+			foreach (Missile b in bs)
+            {
+				if(Vector3.Distance(transform.position,b.transform.position)<10)
+                {
+					var fire = Instantiate(shoot1);
+					fire.transform.localPosition = GetPosition(Random.Range(0, 360), 0f) + transform.localPosition;
+					play = true;
+					break;
+				}
+				else if (Vector3.Distance(transform.position, b.transform.position)>10)
+                {
+					active = true;
+				}
+			}
+		}
+	}
+	public static Vector3 GetPosition(float degrees, float dist)
+	{
+		float radians = (degrees * Mathf.PI) / 180;
+		return new Vector3(Mathf.Sin(radians) * dist, Mathf.Cos(radians) * dist, 0f);
+	}
+}

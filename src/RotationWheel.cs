@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class RotationWheel : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+    }
+}
