@@ -15,7 +15,7 @@ public class Indecater : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		v = parent.position - AutoMove.location;
-		angle = Mathf.Atan2(v.x, v.y)*Mathf.Rad2Deg;
+		angle = Mathf.Atan2(v.y, v.x)*Mathf.Rad2Deg;
 		transform.position = AutoMove.GetPosition(angle, 12) + AutoMove.location;
 		
 		v = parent.position - transform.position;

@@ -26,7 +26,7 @@ public class Missile2 : MonoBehaviour
 			a = new Vector3(0, 0, 3f);
 			gameObject.GetComponent<ConstantForce2D>().relativeForce = new Vector2(0f, 750f);
 		}
-		if (LevelManager.CurruntLevel >= 15 && LevelManager.CurruntLevel <= 20)
+		else if (LevelManager.CurruntLevel >= 15 && LevelManager.CurruntLevel <= 20)
 		{
 			a = new Vector3(0, 0, 3f);
 			gameObject.GetComponent<ConstantForce2D>().relativeForce = new Vector2(0f, 750f);
