@@ -174,7 +174,9 @@ public static class Scenes
         GameObject rate = Cv("RateCanvas");
         Btn("RateNow", rate, share.Rate);
         Btn("RateLater", rate, cl.CloseRate);
-        Btn("InsufficientClose", Cv("InsufficientCanvas"), cl.BUTTON_Insufficient_Close);
+        GameObject insufficient = Cv("InsufficientCanvas");
+        Btn("InsufficientClose", insufficient, cl.BUTTON_Insufficient_Close);
+        Btn("NotEnough", null, () => insufficient.GetComponent<Canvas>().enabled = true);
         Garage(Cv("CarSelectionCanvas"), cl.BUTTON_CLOSE_CARSELECTION, cl.BUTTON_ASK_SHOW, cl.BUTTON_ASK_CLOSE);
 
         GameObject tap = Obj("TapSound");

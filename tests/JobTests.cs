@@ -31,6 +31,10 @@ public class JobTests : GameTest
         Do("key Escape", "key Escape");
         Assert.False(Shown("AskPurchase"));
         Assert.False(Shown("CarSelectionCanvas"));
+        Do("click NotEnough");
+        Assert.True(Shown("InsufficientCanvas"));
+        Do("click InsufficientClose");
+        Assert.False(Shown("InsufficientCanvas"));
         Assert.Equal("Quit\n", Printed(() => Do("click QuitButton", "click QuitYes")).Replace("\r", ""));
         Assert.True(Host.quit);
         Do("click StoreButton");
