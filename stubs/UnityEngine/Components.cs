@@ -114,10 +114,8 @@ namespace UnityEngine
 
     public sealed class Camera : Behaviour
     {
-        internal static readonly List<Camera> cameras = new List<Camera>();
         public RenderTexture targetTexture;
-        public Camera() { cameras.Add(this); }
-        public static Camera main { get { return cameras.FirstOrDefault(c => c != null && c.enabled && c.gameObject.live && c.gameObject.activeInHierarchy && c.CompareTag("MainCamera")); } }
+        public static Camera main { get { return Host.Live<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera")); } }
         // Draws nothing: there is no renderer.
         public void Render() { }
     }

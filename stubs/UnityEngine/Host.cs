@@ -61,7 +61,6 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             PlayerPrefs.Open(prefsFile);
-            Camera.cameras.Clear();
         }
 
         public static void Frame(float dt = 0.02f)
@@ -97,7 +96,7 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        static bool Live(Component c) { return !c.destroyed && c.gameObject.live && c.gameObject.activeInHierarchy; }
+        internal static bool Live(Component c) { return !c.destroyed && c.gameObject.live && c.gameObject.activeInHierarchy; }
 
         internal static IEnumerable<T> Live<T>() where T : Object
         {

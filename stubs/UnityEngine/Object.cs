@@ -132,7 +132,7 @@ namespace UnityEngine
             {
                 if (value == enabledValue) return;
                 enabledValue = value;
-                if (value && this is MonoBehaviour b && b.awoken && gameObject.activeInHierarchy && gameObject.live) Host.Call(b, "OnEnable");
+                if (value && this is MonoBehaviour b && b.awoken && Host.Live(b)) Host.Call(b, "OnEnable");
             }
         }
     }
