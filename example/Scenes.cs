@@ -250,7 +250,6 @@ public static class Scenes
         Obj("Seat", cat);
         Add<Animation>(Obj("CatBody", cat, "Player"));
         AutoMove am = Add<AutoMove>(player);
-        FootStep foot = Add<FootStep>(player);
 
         // Prefabs that the scripts instantiate.
         GameObject blast = Host.Prefab("Blast");
@@ -272,15 +271,6 @@ public static class Scenes
         Add<ParticleSystem>(smoke).loop = false;
         Add<CFX_AutoDestructShuriken>(smoke);
         Add<Engine>(exhaust).smoke = smoke;
-
-        foot.footleft = Host.Prefab("FootLeft");
-        foot.footright = Host.Prefab("FootRight");
-        Add<SpriteRenderer>(foot.footleft);
-        Add<SpriteRenderer>(foot.footright);
-        foot.left = left.transform;
-        foot.right = right.transform;
-        foot.sp1 = new Sprite("sp1");
-        foot.sp4 = new Sprite("sp4");
 
         GameObject chest = Host.Prefab("Chest");
         chest.tag = "TreasuryBox";
@@ -321,13 +311,15 @@ public static class Scenes
         m2.handle = bomb.transform.GetChild(0);
         Obj("Flame", bomb);
         Obj("Body", bomb);
-        Add<ParticleSystem>(Obj("Burst", bomb)).loop = false;
+        ParticleSystem burst = Add<ParticleSystem>(Obj("Burst", bomb));
+        burst.loop = burst.playOnAwake = false;
 
         GameObject tanker = Homing("Tanker", "Tank1", 1.5f, 25);
         Tanker tk = Add<Tanker>(tanker);
         tk.missileBody = tanker.GetComponent<Rigidbody2D>();
         tk.handle = tanker.transform.GetChild(0);
-        Add<ParticleSystem>(Obj("Dust", tanker)).loop = false;
+        ParticleSystem dust = Add<ParticleSystem>(Obj("Dust", tanker));
+        dust.loop = dust.playOnAwake = false;
         tk.MissileBomb = bomb;
 
         GameObject heliMissile = Homing("HeliMissile", "Missile2", 0.5f, 6, true);
@@ -481,10 +473,22 @@ public static class Scenes
         Btn("InsufficientOk", Cv("InsufficientCanvas"), next.SET_BACKPRESS);
         Btn("WonHome", Cv("GameWonCanvas"), () => next.BUTTON_ACTION_GOTOPAGE("Home"));
 
-        // The intro comes last, so that it waits behind what the others start.
+        // The intro comes after the others, so that it waits behind what they start.
         GameObject starting = Cv("StartingCanvas", true);
         StartWait wait = Add<StartWait>(Obj("StartWait"));
         wait.description = Txt("Description", starting);
         Btn("CloseButton", starting, wait.CloseInstruction);
+
+        // The footprints come after the intro, which disables them before their Start: they start
+        // stepping when the intro closes.
+        FootStep foot = Add<FootStep>(Obj("FootStep"));
+        foot.footleft = Host.Prefab("FootLeft");
+        foot.footright = Host.Prefab("FootRight");
+        Add<SpriteRenderer>(foot.footleft);
+        Add<SpriteRenderer>(foot.footright);
+        foot.left = left.transform;
+        foot.right = right.transform;
+        foot.sp1 = new Sprite("sp1");
+        foot.sp4 = new Sprite("sp4");
     }
 }

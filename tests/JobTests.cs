@@ -233,7 +233,8 @@ public class JobTests : GameTest
         Assert.Equal("Level 6", Get<Text>("LevelText").text);
         Assert.Equal("bg6", GameObject.Find("Sheet").transform.GetChild(24).GetComponent<SpriteRenderer>().sprite.name);
         Assert.Equal("00:35", Get<Text>("Clock").text);
-        Assert.Equal("sp4", Cat.GetComponent<FootStep>().footleft.GetComponent<SpriteRenderer>().sprite.name);
+        Do("click CloseButton");
+        Assert.Equal("sp4", Get<FootStep>("FootStep").footleft.GetComponent<SpriteRenderer>().sprite.name);
         Assert.Equal(1.3f, Time.timeScale);
         Missile dog = Spawn(Cat.Cops[0], 30, 30).GetComponent<Missile>();
         Do("wait 0.02");
@@ -243,11 +244,9 @@ public class JobTests : GameTest
     [Fact]
     public void WheelTurnsTheRunningCarAndTheCameraFollows()
     {
-        Play(1);
-        Assert.Single(UnityEngine.Object.FindObjectsOfType<ParticleSystem>(), p => p.name == "Smoke(Clone)");
+        Do("click PlayButton", "click EasyButton", "click LevelButton1", "wait 1", "click CloseButton");
         Vector3 start = Cat.transform.position, offset = Camera.main.transform.position - start;
         Do("wait 0.6");
-        Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<ParticleSystem>(), p => p.name == "Smoke(Clone)");
         Assert.True(Cat.transform.position.y > start.y + 10);
         Do("touch 300 200", "touch 200 300", "release");
         Assert.Equal(10, Cat.transform.eulerAngles.z, 2);
@@ -257,6 +256,8 @@ public class JobTests : GameTest
         Assert.True(Cat.transform.position.x < x - 3);
         Assert.Equal(offset.y, (Camera.main.transform.position - Cat.transform.position).y, 2);
         Assert.Contains(UnityEngine.Object.FindObjectsOfType<SpriteRenderer>(), r => r.name == "FootLeft(Clone)");
+        Assert.Contains(UnityEngine.Object.FindObjectsOfType<SpriteRenderer>(), r => r.name == "FootRight(Clone)");
+        Assert.True(UnityEngine.Object.FindObjectsOfType<ParticleSystem>().Count(p => p.name == "Smoke(Clone)") > 1);
     }
 
     [Fact]
@@ -507,7 +508,7 @@ public class JobTests : GameTest
         Assert.True(sparks.GetComponent<ParticleSystem>().isPlaying);
         Do("wait 0.4");
         Assert.False(sparks.GetComponent<ParticleSystem>().isPlaying);
-        Do("wait 1.5");
+        Do("wait 5");
         Assert.True(blast == null);
     }
 }

@@ -89,7 +89,7 @@ namespace UnityEngine
 
     public sealed class ParticleSystem : Component
     {
-        public bool loop = true;
+        public bool loop = true, playOnAwake = true;
         public float duration = 5f;
         bool playing;
         double started;

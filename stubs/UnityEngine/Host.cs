@@ -20,7 +20,7 @@ namespace UnityEngine
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Component> components = new List<Component>();
-        static readonly List<MonoBehaviour> toAwake = new List<MonoBehaviour>();
+        static readonly List<Component> toAwake = new List<Component>();
         static readonly List<Coroutine> routines = new List<Coroutine>();
         internal static readonly List<Pending> invokes = new List<Pending>();
         static readonly List<Pending> destroys = new List<Pending>();
@@ -127,13 +127,16 @@ namespace UnityEngine
         internal static void Attach(Component c)
         {
             components.Add(c);
-            if (c is MonoBehaviour b) toAwake.Add(b);
+            if (c is MonoBehaviour || c is ParticleSystem) toAwake.Add(c);
         }
 
+        // Behaviours awake, and particle systems set to play on awake start, as they come into the scene.
         static void FlushAwake()
         {
             if (loading) return;
-            foreach (MonoBehaviour b in toAwake.ToArray()) Activate(b);
+            foreach (Component c in toAwake.ToArray())
+                if (c is MonoBehaviour b) Activate(b);
+                else if (c is ParticleSystem p && p.playOnAwake && Live(p)) p.Play(false);
             toAwake.Clear();
         }
 
