@@ -440,12 +440,13 @@ public class AutoMove : MonoBehaviour
             else if(endless == 1)
             {
                 timer += Time.deltaTime/Time.timeScale;
-                Timer.text = ((int)playertime).ToString();
+                Timer.text = ((int)timer).ToString();
                 second+= Time.deltaTime/Time.timeScale;
                 if(second>=30)
                 {
-                    LevelManager.CurruntLevel += 1;
-                    playertimetext.text = ((int)playertime).ToString();
+                    if (LevelManager.CurruntLevel < 20)
+                        LevelManager.CurruntLevel += 1;
+                    playertimetext.text = ((int)timer).ToString();
                     second = 0;
                 }
             }

@@ -39,7 +39,7 @@ public class Barking : MonoBehaviour {
 	IEnumerator NextPlay()
 	{
 		// The playing check runs before the wait, so one clip can still sound five seconds after
-		// play stops. If the check fails, the coroutine ends and nothing restarts it.
+		// play stops. While the check fails, it is made again the next frame.
 		if(GameState.isPlaying())
 		{
 			yield return new WaitForSeconds(5f);
@@ -100,6 +100,11 @@ public class Barking : MonoBehaviour {
 			if(no > 3)
 				no = 1;
 
+			StartCoroutine ("NextPlay");
+		}
+		else
+		{
+			yield return null;
 			StartCoroutine ("NextPlay");
 		}
 	}

@@ -129,7 +129,7 @@ public class ChangeLevel : MonoBehaviour {
 	public void BUTTON_Insufficient_Close()
 	{
 		GameObject.Find ("InsufficientCanvas").GetComponent<Canvas>().enabled=false;
-		no = 6;
+		no = 5;
 	}
 	
 	public void BUTTON_MODE_CLOSE()

@@ -32,11 +32,11 @@ public class Escape : MonoBehaviour {
 	public void BUTTON_PAUSE()
 	{
 		GameObject.Find ("PauseCanvas").GetComponent<Canvas>().enabled=true;
-		no=0;
+		no=1;
 	}
 	public void BUTTON_PAUSE_CLOSE()
 	{
 		GameObject.Find ("PauseCanvas").GetComponent<Canvas>().enabled=false;
-		no=1;
+		no=0;
 	}
 }

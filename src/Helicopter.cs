@@ -13,13 +13,14 @@ public class Helicopter : MonoBehaviour {
 	public Rigidbody2D missileBody;
 	// Use this for initialization
 	void Start () {
-		GameObject m = Instantiate<GameObject>(Missile);
-		m.transform.localPosition = new Vector3 (transform.position.x, transform.position.y, -0.5f);
-		StartCoroutine("MissileGenerator");
 		if(FindObjectsOfType<Helicopter>().Length > 1)
 		{
 			Destroy (gameObject);
+			return;
 		}
+		GameObject m = Instantiate<GameObject>(Missile);
+		m.transform.localPosition = new Vector3 (transform.position.x, transform.position.y, -0.5f);
+		StartCoroutine("MissileGenerator");
 		
 		a = new Vector3(0,0, 1.5f);
 		if(ShareApp.fast)
@@ -45,6 +46,7 @@ public class Helicopter : MonoBehaviour {
 			{
 				missileBody.constraints = RigidbodyConstraints2D.None;
 				Stop = false;
+				StartCoroutine("MissileGenerator");
 			}
 			v = AutoMove.location - transform.position;
 			float a1 = Mathf.Atan2(v.y, v.x)*Mathf.Rad2Deg;

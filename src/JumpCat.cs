@@ -1,6 +1,6 @@
 /*
- * Jump finds PlayerObject and calls AddForce on its Rigidbody2D with (0, 0, -100). The other
- * callbacks are empty.
+ * Jump finds PlayerObject and calls AddForce on its Rigidbody2D with 100 along its heading. The
+ * other callbacks are empty.
  */
 using UnityEngine;
 
@@ -19,6 +19,6 @@ public class JumpCat : MonoBehaviour {
 	public void Jump()
 	{
 		GameObject cat = GameObject.Find("PlayerObject");
-		cat.GetComponent<Rigidbody2D>().AddForce(new Vector3(0, 0, -100));
+		cat.GetComponent<Rigidbody2D>().AddForce(cat.transform.up * 100);
 	}
 }

@@ -94,9 +94,9 @@ public class LevelManager : MonoBehaviour {
  public static int CollectedStars(){  
   int stars = 0;
   int read;
-  // Counts only worlds 0 to 2 and levels 1 to 10.
+  // Counts worlds 0 to 2 and levels 1 to 20.
   for (int k =0; k <3; k++) {
-   for (int j =1; j <=10; j++) {
+   for (int j =1; j <=20; j++) {
     read = PlayerPrefs.GetInt("Level"+ k + j);
     if(read > 1)
     {

@@ -126,6 +126,7 @@ public class Missile : MonoBehaviour
 			{
 				missileBody.constraints = RigidbodyConstraints2D.None;
 				Stop = false;
+				StartCoroutine("footstep");
 			}
 
 			v = (Vector2)AutoMove.location - (Vector2)transform.position;

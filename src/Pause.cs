@@ -49,6 +49,8 @@ public class Pause : MonoBehaviour
 	public void Hide()
 	{
 		FindObjectOfType<CatSound>().StartCoroutine("NextPlay");
+		FindObjectOfType<FootStep>().StopCoroutine("footstep");
+		FindObjectOfType<FootStep>().StartCoroutine("footstep");
 		Escape.no = 0;
 		me.enabled = false;
 		GameState.Play();

@@ -27,5 +27,7 @@ public class Quit : MonoBehaviour
                 }
             }
         }
+        else
+            no = Escape.no;
     }
 }

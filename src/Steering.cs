@@ -26,7 +26,7 @@ public class Steering : MonoBehaviour
 
                 v = Input.mousePosition - transform.position;
                 float angle = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
-                subtract = (angle);
+                subtract = oldangle + Mathf.DeltaAngle(oldangle, angle);
                 if (oldangle < subtract)
                     transform.Rotate(new Vector3(0, 0, Mathf.Clamp((subtract - oldangle), 0, 10)));
                 else

@@ -19,6 +19,7 @@ public class Tanker : MonoBehaviour
     private Vector3 a;
 
     private bool Stop;
+    private bool generating = true;
     public Rigidbody2D missileBody;
 
 
@@ -71,6 +72,8 @@ public class Tanker : MonoBehaviour
             {
                 missileBody.constraints = RigidbodyConstraints2D.None;
                 Stop = false;
+                if(generating)
+                    StartCoroutine("MissileGenerator");
             }
 
             
@@ -126,6 +129,8 @@ public class Tanker : MonoBehaviour
             yield return new WaitForSeconds(2);
             StartCoroutine("MissileGenerator");
         }
+        else
+            generating = false;
         
 
     }

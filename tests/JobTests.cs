@@ -251,6 +251,8 @@ public class JobTests : GameTest
         Do("touch 300 200", "touch 200 300", "release");
         Assert.Equal(10, Cat.transform.eulerAngles.z, 2);
         Assert.Equal(10, GameObject.Find("SteeringWheel").transform.eulerAngles.z, 2);
+        Do("touch 100 210", "touch 100 190", "release");
+        Assert.Equal(20, GameObject.Find("SteeringWheel").transform.eulerAngles.z, 2);
         float x = Cat.transform.position.x;
         Do("wait 1");
         Assert.True(Cat.transform.position.x < x - 3);
@@ -498,7 +500,10 @@ public class JobTests : GameTest
         sparks.GetComponent<ParticleSystem>().Play();
         Vector3 fireAt = fire.position, sparksAt = sparks.position, orbitAt = GameObject.Find("OrbitCamera").transform.position;
         float spin = Cat.shield.localEulerAngles.z;
-        Do("wait 0.5", "click JumpButton");
+        Do("wait 0.5");
+        float y = Cat.transform.position.y;
+        Do("click JumpButton");
+        Assert.True(Cat.transform.position.y > y + 1.5f, "the cat did not jump");
         Assert.NotEqual(fireAt, fire.position);
         Assert.NotEqual(sparksAt, sparks.position);
         Assert.NotEqual(orbitAt, GameObject.Find("OrbitCamera").transform.position);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -34,9 +35,12 @@ public class RuleTests : GameTest
         Assert.Equal(2, PlayerPrefs.GetInt("Collection"));
         LevelManager.SetRate(4);
         Assert.Equal(3, PlayerPrefs.GetInt("Collection"));
-        PlayerPrefs.SetInt("Level011", 9);
+        LevelManager.CurruntLevel = 12;
+        LevelManager.SetRate(3);
+        LevelManager.SetRate(4);
+        Assert.Equal(6, PlayerPrefs.GetInt("Collection"));
         PlayerPrefs.SetInt("Level31", 9);
-        Assert.Equal(3, LevelManager.CollectedStars());
+        Assert.Equal(6, LevelManager.CollectedStars());
     }
 
     [Fact]
@@ -90,15 +94,21 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void EndlessClockCountsUpInMinutes()
+    public void EndlessClockCountsUpAndTheLevelStopsAtTheLast()
     {
         Do("click PlayButton", "click EndlessButton");
         Assert.Equal("00:00", Get<Text>("Clock").text);
         Do("click CloseButton");
         Cat.time = 1e6f;
         Cat.HashShield = 1e6f;
+        LevelManager.CurruntLevel = 19;
         Do("wait 61.5");
         Assert.Equal("01:01", Get<Text>("Clock").text);
+        Assert.Equal(20, LevelManager.CurruntLevel);
+        int bodies = Object.FindObjectsOfType<Rigidbody2D>().Length;
+        Cat.time = 0;
+        Do("wait 0.02");
+        Assert.True(Object.FindObjectsOfType<Rigidbody2D>().Length > bodies);
     }
 
     // Each kin of the homing dogs turns toward the cat the shorter way round, either side.
@@ -122,6 +132,21 @@ public class RuleTests : GameTest
             Object.Destroy(g);
             Do("wait 0.02");
         }
+    }
+
+    [Fact]
+    public void TankerAndHelicopterFireAgainAfterAPause()
+    {
+        Play(1);
+        Cat.time = 1e6f;
+        Spawn(Cat.Cops[1], 100, 100).GetComponent<ConstantForce2D>().enabled = false;
+        Spawn(Cat.Cops[2], 100, -100).GetComponent<ConstantForce2D>().enabled = false;
+        Do("wait 0.02", "key Escape", "wait 1", "key Escape");
+        Missile2[] bombs = Object.FindObjectsOfType<Missile2>();
+        MissileFollow[] missiles = Object.FindObjectsOfType<MissileFollow>();
+        Do("wait 5.2");
+        Assert.Contains(Object.FindObjectsOfType<Missile2>(), b => !bombs.Contains(b));
+        Assert.Contains(Object.FindObjectsOfType<MissileFollow>(), m => !missiles.Contains(m));
     }
 
     [Fact]

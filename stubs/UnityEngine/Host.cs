@@ -261,9 +261,10 @@ namespace UnityEngine
             }
         }
 
-        internal static void StopCoroutines(MonoBehaviour b)
+        // Stops the behaviour's coroutines, or those started by the method's name.
+        internal static void StopCoroutines(MonoBehaviour b, string method = null)
         {
-            foreach (Coroutine c in routines) if (c.owner == (object)b) c.done = true;
+            foreach (Coroutine c in routines) if (c.owner == (object)b && (method == null || c.method == method)) c.done = true;
         }
 
         internal static MethodInfo Method(Type type, string name)

@@ -146,9 +146,12 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName)
         {
             MethodInfo m = Host.Method(GetType(), methodName);
-            return StartCoroutine((IEnumerator)m.Invoke(m.IsStatic ? null : this, null));
+            Coroutine c = StartCoroutine((IEnumerator)m.Invoke(m.IsStatic ? null : this, null));
+            c.method = methodName;
+            return c;
         }
         public Coroutine StartCoroutine(IEnumerator routine) { return Host.Run(this, routine); }
+        public void StopCoroutine(string methodName) { Host.StopCoroutines(this, methodName); }
         public void StopAllCoroutines() { Host.StopCoroutines(this); }
         public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.Pending { at = Time.timeAsDouble + time, owner = this, method = methodName }); }
         public static void print(object message) { Console.WriteLine(message); }
@@ -166,6 +169,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal string method;
         internal double at;
         internal int frame;
         internal bool done;
