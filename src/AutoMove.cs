@@ -565,8 +565,8 @@ public class AutoMove : MonoBehaviour
                 int lvl = Levels[(LevelManager.CurruntLevel - 1)].Cars[index];
                 if (Escape.no != 2)
                 {
-                    GameObject car = (GameObject)Instantiate(Cops[lvl]);
-                    car.transform.localPosition = GetPosition((Random.Range(0, 360)), 20) + transform.localPosition;
+                    GameObject car = Instantiate(Cops[lvl]);
+                    car.transform.localPosition = GetPosition(Random.Range(0, 360), 20) + transform.localPosition;
                 }
             }
             coinTime -= Time.deltaTime;
@@ -575,8 +575,8 @@ public class AutoMove : MonoBehaviour
                 coinTime = Random.Range(10f, 15f);
                 if (Escape.no != 2)
                 {
-                    GameObject car = (GameObject)Instantiate(chestCartoon);
-                    car.transform.localPosition = GetPosition((Random.Range(0, 360)), 20) + transform.localPosition;
+                    GameObject car = Instantiate(chestCartoon);
+                    car.transform.localPosition = GetPosition(Random.Range(0, 360), 20) + transform.localPosition;
                 }
             }
             HashShield -= Time.deltaTime;
@@ -594,12 +594,12 @@ public class AutoMove : MonoBehaviour
                 shildTime = Random.Range(15f, 20f);
                 if (Escape.no != 2)
                 {
-                    GameObject car = (GameObject)Instantiate(shields);
-                    car.transform.localPosition = GetPosition((Random.Range(0, 360)), 20) + transform.localPosition;
+                    GameObject car = Instantiate(shields);
+                    car.transform.localPosition = GetPosition(Random.Range(0, 360), 20) + transform.localPosition;
                 }
             }
 
-            Missile[] state = (Missile[])FindObjectsOfType(typeof(Missile));
+            Missile[] state = FindObjectsOfType<Missile>();
             bool val = false;
 
             foreach (Missile al in state)
@@ -673,7 +673,7 @@ public class AutoMove : MonoBehaviour
 
                 GameObject.Find("PlayerObject").transform.GetChild(6).GetChild(1).GetComponent<Animation>().CrossFade("Sleep Cat");
 
-                GameObject blast = Instantiate(blast1) as GameObject;
+                GameObject blast = Instantiate(blast1);
                 blast.transform.position = transform.position;
                 blast.transform.GetChild(0).GetComponent<ParticleSystem>().Play();
                 blast.transform.GetChild(1).GetComponent<ParticleSystem>().Play();
@@ -707,7 +707,7 @@ public class AutoMove : MonoBehaviour
                 hit.gameObject.GetComponent<ConstantForce2D>().enabled = false;
                 hit.gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
 
-                GameObject blast = Instantiate(blast1) as GameObject;
+                GameObject blast = Instantiate(blast1);
                 blast.transform.position = hit.transform.position;
                 blast.transform.GetChild(0).GetComponent<ParticleSystem>().Play();
                 blast.transform.GetChild(1).GetComponent<ParticleSystem>().Play();
@@ -763,7 +763,7 @@ public class AutoMove : MonoBehaviour
                 GameObject.Find("GameoverSound").GetComponent<AudioSource>().Play();
             }
 
-            TimeOut[] cop = (TimeOut[])FindObjectsOfType(typeof(TimeOut));
+            TimeOut[] cop = FindObjectsOfType<TimeOut>();
             foreach (TimeOut timeout in cop)
             {
                 timeout.enabled = false;
@@ -823,7 +823,7 @@ public class AutoMove : MonoBehaviour
                 GameObject.Find("GamewinSound").GetComponent<AudioSource>().Play();
             }
 
-            TimeOut[] cop = (TimeOut[])FindObjectsOfType(typeof(TimeOut));
+            TimeOut[] cop = FindObjectsOfType<TimeOut>();
             foreach (TimeOut timeout in cop)
             {
                 timeout.enabled = false;

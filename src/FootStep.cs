@@ -63,7 +63,7 @@ public class FootStep : MonoBehaviour {
 			if(odd)
 			{
 				odd = false;
-				GameObject foot = Instantiate(footleft) as GameObject;
+				GameObject foot = Instantiate(footleft);
 				foot.transform.position = left.position;	
 				foot.transform.rotation = left.rotation;
 				Destroy (foot, 10f);
@@ -71,7 +71,7 @@ public class FootStep : MonoBehaviour {
 			else
 			{
 				odd = true;
-				GameObject foot = Instantiate(footright) as GameObject;
+				GameObject foot = Instantiate(footright);
 				foot.transform.position = right.position;	
 				foot.transform.rotation = right.rotation;
 				Destroy (foot, 10f);				

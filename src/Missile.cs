@@ -129,7 +129,7 @@ public class Missile : MonoBehaviour
 				StartCoroutine("footstep");
 			}
 
-			v = (Vector2)AutoMove.location - (Vector2)transform.position;
+			v = AutoMove.location - transform.position;
 			float angle = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
 			v = handle.position - transform.position;
 			float angle1 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
@@ -164,7 +164,7 @@ public class Missile : MonoBehaviour
 			{
 				odd = false;
 
-				GameObject footprint = Instantiate(footleft) as GameObject;
+				GameObject footprint = Instantiate(footleft);
 
 				footprint.transform.position = left.position;
 				footprint.transform.rotation = left.rotation;
@@ -174,7 +174,7 @@ public class Missile : MonoBehaviour
 			{
 				odd = true;
 
-				GameObject footprint = Instantiate(footright) as GameObject;
+				GameObject footprint = Instantiate(footright);
 
 				footprint.transform.position = right.position;
 				footprint.transform.rotation = right.rotation;
@@ -213,7 +213,7 @@ public class Missile : MonoBehaviour
 				GameObject.Find("DogSound3").GetComponent<AudioSource>().Play();
 			}
 
-			GameObject bloder = Instantiate(blast1) as GameObject;
+			GameObject bloder = Instantiate(blast1);
             bloder.transform.position = transform.position;
 
             bloder.transform.GetChild(0).GetComponent<ParticleSystem>().Play();

@@ -60,7 +60,7 @@ public class MissileFollow : MonoBehaviour
 				Stop = false;
 			}
 			{
-				v = (Vector2)AutoMove.location - (Vector2)transform.position;
+				v = AutoMove.location - transform.position;
 				float angle = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
 
 				v = handle.position - transform.position;

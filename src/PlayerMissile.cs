@@ -11,21 +11,18 @@ public class PlayerMissile : MonoBehaviour
         if (target != null)
         {
 
-            Vector3 v = (target.position - this.transform.position);
+            Vector3 v = target.position - this.transform.position;
             float angle1 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
-            v = (head.position - this.transform.position);
+            v = head.position - this.transform.position;
             float angle2 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
             float angles = angle1 - angle2;
-            if (((angles > 0f) && (angles < 180f)) || ((angles <= (-180f)) && (angles > (-360f))))
+            if ((angles > 0f && angles < 180f) || (angles <= -180f && angles > -360f))
             {
                 transform.Rotate(a);
             }
-            else
+            else if ((angles >= 180f && angles < 360f) || (angles < 0f && angles >= -180f))
             {
-                if (((angles >= 180f) && (angles < 360f)) || ((angles < 0f) && (angles >= (-180f))))
-                {
-                    transform.Rotate(-a);
-                }
+                transform.Rotate(-a);
             }
         }
         else

@@ -78,7 +78,7 @@ public class Tanker : MonoBehaviour
 
             
 
-             v = (Vector2)(AutoMove.location - transform.position);
+             v = AutoMove.location - transform.position;
             float r1 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
 
             v = handle.position - transform.position;

@@ -43,13 +43,6 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
         public static T[] FindObjectsOfType<T>() where T : Object { return Host.Live<T>().ToArray(); }
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            Object[] found = Host.Live<Component>().Where(type.IsInstanceOfType).ToArray();
-            Array typed = Array.CreateInstance(type, found.Length);
-            Array.Copy(found, typed, found.Length);
-            return (Object[])typed;
-        }
         public override string ToString() { return name; }
     }
 
