@@ -35,8 +35,7 @@ public class ChangeButtonSprite : MonoBehaviour {
 	{
 		ShareApp.fast = false;
 
-		int n = LevelManager.CurruntLevel;
-		ScoreManager.SetLevel(n);		
+		ScoreManager.SetLevel(LevelManager.CurruntLevel);
 		AutoMove.endless = 0;
 		
 		GameObject.Find("EasyButton").GetComponent<Image>().sprite = sp12;
@@ -50,8 +49,7 @@ public class ChangeButtonSprite : MonoBehaviour {
 	{
 		ShareApp.fast = true;
 
-		int n = LevelManager.CurruntLevel;
-		ScoreManager.SetLevel(n);		
+		ScoreManager.SetLevel(LevelManager.CurruntLevel);
 		AutoMove.endless = 0;
 		
 		GameObject.Find("EasyButton").GetComponent<Image>().sprite = sp11;

@@ -17,9 +17,8 @@ public class LevelManager : MonoBehaviour {
  }
  void Start () {
   label = transform.GetChild(0).GetComponent<Text>();
-  int st = GetState();
   // The second child is hidden only when the state is exactly 1.
-  if(st==1)  transform.GetChild(1).gameObject.SetActive(false);
+  if(GetState()==1)  transform.GetChild(1).gameObject.SetActive(false);
   GetComponent<Button>().onClick.AddListener(()=>{LoadLevel();});
 
  }

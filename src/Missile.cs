@@ -41,7 +41,7 @@ public class Missile : MonoBehaviour
 			{
 				
 				footleft.GetComponent<SpriteRenderer>().sprite = sp1;
-				footright.GetComponent<SpriteRenderer>().sprite = sp1; ;
+				footright.GetComponent<SpriteRenderer>().sprite = sp1;
 			}
 			else if (LevelManager.CurruntLevel == 6)
 			{
@@ -94,15 +94,13 @@ public class Missile : MonoBehaviour
 
 		StartCoroutine("footstep");
 
-		{
-			v = AutoMove.location - transform.position;
-			float angle = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
+		v = AutoMove.location - transform.position;
+		float angle = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
 
-			v = handle.position - transform.position;
-			float angle1 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
+		v = handle.position - transform.position;
+		float angle1 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
 
-			transform.Rotate(Vector3.forward, (angle - angle1));
-		}
+		transform.Rotate(Vector3.forward, angle - angle1);
 	}
 
 	// Update is called once per frame

@@ -60,23 +60,21 @@ public class Missile2 : MonoBehaviour
 				missileBody.constraints = RigidbodyConstraints2D.None;
 				Stop = false;
 			}
+			v = AutoMove.location - transform.position;
+			float angle = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
+
+			v = handle.position - transform.position;
+			float angle1 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
+
+			A = angle - angle1;
+
+			if ((A > 0 && A < 180) || (A <= -180 && A > -360))
 			{
-				v = AutoMove.location - transform.position;
-				float angle = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
-
-				v = handle.position - transform.position;
-				float angle1 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
-
-				A = angle - angle1;
-
-				if ((A > 0 && A < 180) || (A <= -180 && A > -360))
-				{
-					transform.Rotate(a);
-				}
-				else if ((A >= 180 && A < 360) || (A < 0 && A >= -180))
-				{
-					transform.Rotate(-a);
-				}
+				transform.Rotate(a);
+			}
+			else if ((A >= 180 && A < 360) || (A < 0 && A >= -180))
+			{
+				transform.Rotate(-a);
 			}
 		}
 		else if (!Stop)

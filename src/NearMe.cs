@@ -18,14 +18,12 @@ public class NearMe : MonoBehaviour
 		if(!active)
         {
 			Missile[] bs = FindObjectsOfType<Missile>();
-			bool play = false;
 			foreach (Missile b in bs)
             {
 				if(Vector3.Distance(transform.position,b.transform.position)<10)
                 {
 					var fire = Instantiate(shoot1);
 					fire.transform.localPosition = GetPosition(Random.Range(0, 360), 0f) + transform.localPosition;
-					play = true;
 					break;
 				}
 				else if (Vector3.Distance(transform.position, b.transform.position)>10)

@@ -113,9 +113,7 @@ public class Tanker : MonoBehaviour
     public static Vector3 GetPosition(float degrees, float distance1)
 	{
 		float f = degrees * Mathf.PI / 180f;
-		float x = Mathf.Sin(f) * distance1;
-		float y = Mathf.Cos(f) * distance1;
-		return new Vector3(x, y);
+		return new Vector3(Mathf.Sin(f) * distance1, Mathf.Cos(f) * distance1);
 	}
 
     IEnumerator MissileGenerator()

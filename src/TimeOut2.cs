@@ -23,8 +23,7 @@ public class TimeOut2 : MonoBehaviour {
  /// </summary>
  public static Vector3 GetPosition(float degrees,float dist){
   float angle = Mathf.Deg2Rad * degrees;
-  Vector3 v = new Vector3(Mathf.Sin(angle) * dist,Mathf.Cos(angle)* dist);
-  return v;
+  return new Vector3(Mathf.Sin(angle) * dist,Mathf.Cos(angle)* dist);
  }
 
 }

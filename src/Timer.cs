@@ -50,8 +50,6 @@ public class Timer : MonoBehaviour {
   /// Drops the fraction, then splits the seconds into minutes: 95.7 gives "01:35".
   /// </summary>
   string ToTime(float f){
-   string label = string.Empty;
-   
    // Seconds
    int s = (int) f;
    
@@ -60,8 +58,7 @@ public class Timer : MonoBehaviour {
    s %= 60;
    
    // output
-   label = m.ToString().PadLeft(2, '0') + ":" + s.ToString().PadLeft(2, '0');
-   return label;
+   return m.ToString().PadLeft(2, '0') + ":" + s.ToString().PadLeft(2, '0');
   }
 
  void Update(){
