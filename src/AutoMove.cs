@@ -98,23 +98,23 @@ public class AutoMove : MonoBehaviour
             if (endless == 0)
             {
                 GameObject.Find("LevelText").GetComponent<Text>().text = "Level 1";
-                GameObject.Find("LevelText").GetComponent<Text>().color = new Color(1f, 1f, 1f, 1f);
+                GameObject.Find("LevelText").GetComponent<Text>().color = Color.white;
                 
                 for (int i = 0; i <= 24; i++)
                 {
                     GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = bg1;
-                    GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                    GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().color = Color.white;
                 }
                 playertime = 41;
             }
             else if (endless == 1)
             {
                 GameObject.Find("LevelText").GetComponent<Text>().text = "End Less Mode";
-                GameObject.Find("LevelText").GetComponent<Text>().color = new Color(1f, 1f, 1f, 1f);
+                GameObject.Find("LevelText").GetComponent<Text>().color = Color.white;
                 for (int i = 0; i <= 24; i++)
                 {
                     GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = bg1;
-                    GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                    GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().color = Color.white;
                 }
                 playertime = 0;
             }
@@ -127,14 +127,14 @@ public class AutoMove : MonoBehaviour
             for (int i = 0; i <= 24; i++)
             {
                 GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = bg12;
-                GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().color = Color.white;
             }
             playertime = 36;
         }
         else if (LevelManager.CurruntLevel == 3)
         {
             GameObject.Find("LevelText").GetComponent<Text>().text = "Level 3";
-            GameObject.Find("LevelText").GetComponent<Text>().color = new Color(1f, 1f, 1f, 1f);
+            GameObject.Find("LevelText").GetComponent<Text>().color = Color.white;
             
             for (int i = 0; i <= 24; i++)
             {
@@ -150,7 +150,7 @@ public class AutoMove : MonoBehaviour
         else if (LevelManager.CurruntLevel == 4)
         {
             GameObject.Find("LevelText").GetComponent<Text>().text = "Level 4";
-            GameObject.Find("LevelText").GetComponent<Text>().color = new Color(1f, 1f, 1f, 1f);
+            GameObject.Find("LevelText").GetComponent<Text>().color = Color.white;
             
             for (int i = 0; i <= 24; i++)
             {
@@ -198,7 +198,7 @@ public class AutoMove : MonoBehaviour
         else if (LevelManager.CurruntLevel == 7)
         {
             GameObject.Find("LevelText").GetComponent<Text>().text = "Level 7";
-            GameObject.Find("LevelText").GetComponent<Text>().color = new Color(1f, 1f, 1f, 1f);
+            GameObject.Find("LevelText").GetComponent<Text>().color = Color.white;
             
             for (int i = 0; i <= 24; i++)
             {
@@ -235,7 +235,7 @@ public class AutoMove : MonoBehaviour
             for (int i = 0; i <= 24; i++)
             {
                 GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = bg1;
-                GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().color = Color.white;
             }
             if (GameState.isOver() && GameState.isPaused())
             {
@@ -391,7 +391,7 @@ public class AutoMove : MonoBehaviour
             for (int i = 0; i <= 24; i++)
             {
                 GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = bg1;
-                GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                GameObject.Find("Sheet").transform.GetChild(i).GetComponent<SpriteRenderer>().color = Color.white;
             }
             if (GameState.isOver() && GameState.isPaused())
             {
@@ -402,7 +402,7 @@ public class AutoMove : MonoBehaviour
         else if (LevelManager.CurruntLevel == 20)
         {
             GameObject.Find("LevelText").GetComponent<Text>().text = "Level 20";
-            GameObject.Find("LevelText").GetComponent<Text>().color = new Color(1f, 1f, 1f, 1f);
+            GameObject.Find("LevelText").GetComponent<Text>().color = Color.white;
             
             for (int i = 0; i <= 24; i++)
             {

@@ -73,7 +73,7 @@ public class Helicopter : MonoBehaviour {
 	public static Vector3 GetPosition(float degrees, float dist)
 	{
 		// Convert degrees to radians
-		float b = degrees * Mathf.PI / 180;
+		float b = degrees * Mathf.Deg2Rad;
 		
 		return new Vector3(Mathf.Sin(b) * dist, Mathf.Cos(b) * dist, 0);
 	}

@@ -256,7 +256,7 @@ public class Missile : MonoBehaviour
 	}
     public static Vector3 GetPosition(float degrees, float distance1)
     {
-	    float radians = (degrees * Mathf.PI) / 180;
+	    float radians = degrees * Mathf.Deg2Rad;
 	    return new Vector3(Mathf.Sin(radians) * distance1,Mathf.Cos(radians) * distance1, 0f);
     }
 }

@@ -35,7 +35,7 @@ public class NearMe : MonoBehaviour
 	}
 	public static Vector3 GetPosition(float degrees, float dist)
 	{
-		float radians = (degrees * Mathf.PI) / 180;
+		float radians = degrees * Mathf.Deg2Rad;
 		return new Vector3(Mathf.Sin(radians) * dist, Mathf.Cos(radians) * dist, 0f);
 	}
 }

@@ -1,5 +1,5 @@
 /*
- * Enables the Music source when the saved "Music" value is 0, stops the screen from sleeping (-1)
+ * Enables the Music source when the saved "Music" value is 0, stops the screen from sleeping
  * and sets a 1080×1920 full-screen resolution.
  */
 using UnityEngine;
@@ -11,7 +11,7 @@ public class NeverSleep : MonoBehaviour {
 		if(PlayerPrefs.GetInt("Music") == 0)
 			GameObject.Find("Music").GetComponent<AudioSource>().enabled = true;
 		
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Screen.SetResolution(1080, 1920, true);
 	}
 	

@@ -112,7 +112,7 @@ public class Tanker : MonoBehaviour
 
     public static Vector3 GetPosition(float degrees, float distance1)
 	{
-		float f = degrees * Mathf.PI / 180f;
+		float f = degrees * Mathf.Deg2Rad;
 		return new Vector3(Mathf.Sin(f) * distance1, Mathf.Cos(f) * distance1);
 	}
 

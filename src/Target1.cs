@@ -26,7 +26,7 @@ public class Target1 : MonoBehaviour {
    if(GameState.isPlaying()){
    missileBody.velocity  = Vector3.zero;
    if(Stop){
-    missileBody.constraints = 0;
+    missileBody.constraints = RigidbodyConstraints2D.None;
     Stop = false;
    }
    // p is the heading to the target and q is the heading of handle; A = p - q lies in (-360, 360).

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine's static services: Time, Input, PlayerPrefs, Application, Screen,
-// Debug, and the Android bridge (no device: an intent keeps what it was given and is printed).
+// SleepTimeout, Debug, and the Android bridge (no device: an intent keeps what it was given and is
+// printed).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -102,6 +103,11 @@ namespace UnityEngine
         public static int width = 1080, height = 1920;
         public static bool fullScreen;
         public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
     }
 
     public static class Debug
