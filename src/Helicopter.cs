@@ -7,8 +7,8 @@ public class Helicopter : MonoBehaviour {
 	Vector2 v;
 	public Transform Choper;
 	public GameObject Missile;
-	float A;
-	Vector3 a;
+	float delta;
+	Vector3 turn;
 	bool Stop;
 	public Rigidbody2D missileBody;
 	// Use this for initialization
@@ -22,11 +22,11 @@ public class Helicopter : MonoBehaviour {
 		m.transform.localPosition = new Vector3 (transform.position.x, transform.position.y, -0.5f);
 		StartCoroutine("MissileGenerator");
 		
-		a = new Vector3(0,0, 1.5f);
+		turn = new Vector3(0,0, 1.5f);
 		if(ShareApp.fast)
 		{
 			GetComponent<ConstantForce2D>().relativeForce = new Vector2(0, 700);
-			a = new Vector3(0,0, 2f);
+			turn = new Vector3(0,0, 2f);
 		}
 	}
 	
@@ -49,18 +49,18 @@ public class Helicopter : MonoBehaviour {
 				StartCoroutine("MissileGenerator");
 			}
 			v = AutoMove.location - transform.position;
-			float a1 = Mathf.Atan2(v.y, v.x)*Mathf.Rad2Deg;
+			float angle = Mathf.Atan2(v.y, v.x)*Mathf.Rad2Deg;
 		
 			v = handle.position - transform.position;
-			float b = Mathf.Atan2(v.y, v.x)*Mathf.Rad2Deg;
+			float angle1 = Mathf.Atan2(v.y, v.x)*Mathf.Rad2Deg;
 		
-			A = a1 - b;
-			if((A > 0 && A<180) || (A <= -180 && A > -360))
+			delta = angle - angle1;
+			if((delta > 0 && delta<180) || (delta <= -180 && delta > -360))
 			{
-				transform.Rotate (a);
-			}else if((A >= 180 && A< 360) || (A < 0 && A>=-180))
+				transform.Rotate (turn);
+			}else if((delta >= 180 && delta< 360) || (delta < 0 && delta>=-180))
 			{
-				transform.Rotate (-a);
+				transform.Rotate (-turn);
 			}
 		}else{
 			if(!Stop)
@@ -73,9 +73,9 @@ public class Helicopter : MonoBehaviour {
 	public static Vector3 GetPosition(float degrees, float dist)
 	{
 		// Convert degrees to radians
-		float b = degrees * Mathf.Deg2Rad;
+		float radians = degrees * Mathf.Deg2Rad;
 		
-		return new Vector3(Mathf.Sin(b) * dist, Mathf.Cos(b) * dist, 0);
+		return new Vector3(Mathf.Sin(radians) * dist, Mathf.Cos(radians) * dist, 0);
 	}
 	
 	IEnumerator MissileGenerator()

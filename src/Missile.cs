@@ -9,8 +9,8 @@ public class Missile : MonoBehaviour
 	public Transform handle;
 	Vector2 v;
 	public Transform missile;
-	float A;
-	Vector3 a;
+	float delta;
+	Vector3 turn;
 	bool Stop;
 	public Rigidbody2D missileBody;
 
@@ -58,16 +58,16 @@ public class Missile : MonoBehaviour
 
 		if(LevelManager.CurruntLevel == 1||LevelManager.CurruntLevel == 2||LevelManager.CurruntLevel == 7||LevelManager.CurruntLevel==8|| LevelManager.CurruntLevel == 9||LevelManager.CurruntLevel == 13)
 		{ 
-			a = new Vector3(0, 0, 1.3f);
+			turn = new Vector3(0, 0, 1.3f);
 		}
 		else if (LevelManager.CurruntLevel >= 15 && LevelManager.CurruntLevel <= 20)
 		{
-			a = new Vector3(0, 0, 1.5f);
+			turn = new Vector3(0, 0, 1.5f);
 			gameObject.GetComponent<ConstantForce2D>().relativeForce = new Vector2(0f, 700f);
 		}
 		else
 		{
-			a = new Vector3(0, 0, 1f);
+			turn = new Vector3(0, 0, 1f);
 		}
 
 		if (ShareApp.fast)
@@ -76,15 +76,15 @@ public class Missile : MonoBehaviour
 
 			if (LevelManager.CurruntLevel == 8 || LevelManager.CurruntLevel == 9 || LevelManager.CurruntLevel == 13)
 			{
-				a = new Vector3(0, 0, 1.7f);
+				turn = new Vector3(0, 0, 1.7f);
 			}
 			else if (LevelManager.CurruntLevel >= 15 && LevelManager.CurruntLevel <= 20)
 			{
-				a = new Vector3(0, 0, 1.7f);
+				turn = new Vector3(0, 0, 1.7f);
 			}
 			else
 			{
-				a = new Vector3(0, 0, 1.6f);
+				turn = new Vector3(0, 0, 1.6f);
 			}
 		}
 		else
@@ -132,15 +132,15 @@ public class Missile : MonoBehaviour
 			v = handle.position - transform.position;
 			float angle1 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
 
-			A = angle - angle1;
+			delta = angle - angle1;
 
-			if ((A > 0 && A < 180) || (A <= -180 && A > -360))
+			if ((delta > 0 && delta < 180) || (delta <= -180 && delta > -360))
 			{
-				transform.Rotate(a);
+				transform.Rotate(turn);
 			}
-			else if ((A >= 180 && A < 360) || (A < 0 && A >= -180))
+			else if ((delta >= 180 && delta < 360) || (delta < 0 && delta >= -180))
 			{
-				transform.Rotate(-a);
+				transform.Rotate(-turn);
 			}
 		}
 

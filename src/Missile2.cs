@@ -11,8 +11,8 @@ public class Missile2 : MonoBehaviour
 	public GameObject blast;
 	public GameObject particle;
 
-	float A;
-	Vector3 a;
+	float delta;
+	Vector3 turn;
 	bool Stop;
 	public Rigidbody2D missileBody;
 
@@ -23,17 +23,17 @@ public class Missile2 : MonoBehaviour
 	{
 		if (LevelManager.CurruntLevel == 7 || LevelManager.CurruntLevel == 8)
 		{
-			a = new Vector3(0, 0, 3f);
+			turn = new Vector3(0, 0, 3f);
 			gameObject.GetComponent<ConstantForce2D>().relativeForce = new Vector2(0f, 750f);
 		}
 		else if (LevelManager.CurruntLevel >= 15 && LevelManager.CurruntLevel <= 20)
 		{
-			a = new Vector3(0, 0, 3f);
+			turn = new Vector3(0, 0, 3f);
 			gameObject.GetComponent<ConstantForce2D>().relativeForce = new Vector2(0f, 750f);
 		}
 		else
 		{
-			a = new Vector3(0, 0, 1.5f);
+			turn = new Vector3(0, 0, 1.5f);
 			gameObject.GetComponent<ConstantForce2D>().relativeForce = new Vector2(0f, 700f);
 		}
 
@@ -43,7 +43,7 @@ public class Missile2 : MonoBehaviour
 
 			if (LevelManager.CurruntLevel >= 15 && LevelManager.CurruntLevel <= 20)
 			{
-				a = new Vector3(0, 0, 2.5f);
+				turn = new Vector3(0, 0, 2.5f);
 			}
 		}
 	}
@@ -66,15 +66,15 @@ public class Missile2 : MonoBehaviour
 			v = handle.position - transform.position;
 			float angle1 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
 
-			A = angle - angle1;
+			delta = angle - angle1;
 
-			if ((A > 0 && A < 180) || (A <= -180 && A > -360))
+			if ((delta > 0 && delta < 180) || (delta <= -180 && delta > -360))
 			{
-				transform.Rotate(a);
+				transform.Rotate(turn);
 			}
-			else if ((A >= 180 && A < 360) || (A < 0 && A >= -180))
+			else if ((delta >= 180 && delta < 360) || (delta < 0 && delta >= -180))
 			{
-				transform.Rotate(-a);
+				transform.Rotate(-turn);
 			}
 		}
 		else if (!Stop)

@@ -15,12 +15,12 @@ public class PlayerMissile : MonoBehaviour
             float angle1 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
             v = head.position - this.transform.position;
             float angle2 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
-            float angles = angle1 - angle2;
-            if ((angles > 0f && angles < 180f) || (angles <= -180f && angles > -360f))
+            float delta = angle1 - angle2;
+            if ((delta > 0f && delta < 180f) || (delta <= -180f && delta > -360f))
             {
                 transform.Rotate(a);
             }
-            else if ((angles >= 180f && angles < 360f) || (angles < 0f && angles >= -180f))
+            else if ((delta >= 180f && delta < 360f) || (delta < 0f && delta >= -180f))
             {
                 transform.Rotate(-a);
             }

@@ -15,8 +15,8 @@ public class Tanker : MonoBehaviour
 
     public GameObject MissileBomb;
 
-    private float A;
-    private Vector3 a;
+    private float delta;
+    private Vector3 turn;
 
     private bool Stop;
     private bool generating = true;
@@ -27,26 +27,26 @@ public class Tanker : MonoBehaviour
     {
         if(LevelManager.CurruntLevel == 7 || LevelManager.CurruntLevel == 8)
         {
-            a = new Vector3(0, 0, 2f);
+            turn = new Vector3(0, 0, 2f);
             GetComponent<ConstantForce2D>().relativeForce = new Vector2(0f, 700f);
         }
         else if(LevelManager.CurruntLevel >= 4 && LevelManager.CurruntLevel <= 10)
         {
-            a = new Vector3(0, 0, 1.4f);
+            turn = new Vector3(0, 0, 1.4f);
         }
         else if(LevelManager.CurruntLevel >= 11 && LevelManager.CurruntLevel <= 20)
         {
-            a = new Vector3(0, 0, 1.4f);
+            turn = new Vector3(0, 0, 1.4f);
         }
         else
         {
-            a = new Vector3(0, 0, 1f);
+            turn = new Vector3(0, 0, 1f);
         }
 
         if(ShareApp.fast == true)
         {
             GetComponent<ConstantForce2D>().relativeForce = new Vector2(0f, 700f);
-            a = new Vector3(0, 0, 1.5f);
+            turn = new Vector3(0, 0, 1.5f);
         }
         GameObject Missiles = Instantiate(MissileBomb);
         Missiles.transform.localPosition = new Vector3(transform.position.x, transform.position.y + 5f , -0.5f);
@@ -84,18 +84,18 @@ public class Tanker : MonoBehaviour
             v = handle.position - transform.position;
             float r2 = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
 
-            A = r1 - r2;
+            delta = r1 - r2;
 
 
 
 
-            if ((A > 0f && A < 180f) || (A <= -180f && A > -360f))
+            if ((delta > 0f && delta < 180f) || (delta <= -180f && delta > -360f))
             {
-                transform.Rotate(a);
+                transform.Rotate(turn);
             }
-            else if ((A >= 180f && A < 360f) || (A < 0f && A >= -180f))
+            else if ((delta >= 180f && delta < 360f) || (delta < 0f && delta >= -180f))
             {
-                transform.Rotate(-a);
+                transform.Rotate(-turn);
             }
         }
         else

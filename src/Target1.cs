@@ -10,13 +10,13 @@ public class Target1 : MonoBehaviour {
  public Transform missile;
  public GameObject blast,particle;
 
- float A;
- Vector3 a;
+ float delta;
+ Vector3 turn;
 	void Start () {
-   a = new Vector3(0,0 , 1.5f);
+   turn = new Vector3(0,0 , 1.5f);
    if(ShareApp.fast){
       GetComponent<ConstantForce2D>().relativeForce = new Vector2(0f, 700f);
-      a = new Vector3(0,0 , 2f);
+      turn = new Vector3(0,0 , 2f);
    }
   }
 
@@ -29,20 +29,20 @@ public class Target1 : MonoBehaviour {
     missileBody.constraints = RigidbodyConstraints2D.None;
     Stop = false;
    }
-   // p is the heading to the target and q is the heading of handle; A = p - q lies in (-360, 360).
-   // The branches pick the shorter turn: p=170 and q=-170 give A=340, so it turns by -a. A=0 gives
-   // no turn.
+   // p is the heading to the target and q is the heading of handle; delta = p - q lies in
+   // (-360, 360). The branches pick the shorter turn: p=170 and q=-170 give delta=340, so it turns
+   // by -turn. delta=0 gives no turn.
    v = AutoMove.location-transform.position;
    float p=Mathf.Atan2(v.y, v.x) *  Mathf.Rad2Deg;
 
    v = handle.position-transform.position;
    float q=Mathf.Atan2(v.y , v.x ) *  Mathf.Rad2Deg;
-   A=p-q;
+   delta=p-q;
 
-   if((A>0&&A<180) || (A<=-180&&A>-360)){
-    transform.Rotate(a);    
-   }else if((A>=180 && A<360) || (A<0 && A>=-180)){
-    transform.Rotate(-a);    
+   if((delta>0&&delta<180) || (delta<=-180&&delta>-360)){
+    transform.Rotate(turn);    
+   }else if((delta>=180 && delta<360) || (delta<0 && delta>=-180)){
+    transform.Rotate(-turn);    
    }
    }else if(!Stop){
     Stop =true;
