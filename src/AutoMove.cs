@@ -10,7 +10,7 @@ public class AutoMove : MonoBehaviour
     public float coinTime = 4;
     public float shildTime = 5;
     public float playertime = 40;
-    float TARGET = 1;
+    float nextPointTime = 1;
     public static int health = 1;
     int no;
 
@@ -543,9 +543,9 @@ public class AutoMove : MonoBehaviour
 
             if(endless == 1)
             {
-                   if(timer > TARGET)
+                   if(timer > nextPointTime)
                 {
-                    TARGET += 1.0f;
+                    nextPointTime += 1.0f;
                     ScoreManager.AddScores(1);
                 }
             }
@@ -562,10 +562,10 @@ public class AutoMove : MonoBehaviour
                 time = Random.Range(5f, 8f) - LevelManager.CurruntLevel * 0.2f;
                 int count = Levels[(LevelManager.CurruntLevel - 1)].Cars.Length;
                 int index = Random.Range(0, count);
-                int lvl = Levels[(LevelManager.CurruntLevel - 1)].Cars[index];
+                int kind = Levels[(LevelManager.CurruntLevel - 1)].Cars[index];
                 if (Escape.no != 2)
                 {
-                    GameObject car = Instantiate(Cops[lvl]);
+                    GameObject car = Instantiate(Cops[kind]);
                     car.transform.localPosition = GetPosition(Random.Range(0, 360), 20) + transform.localPosition;
                 }
             }
@@ -575,8 +575,8 @@ public class AutoMove : MonoBehaviour
                 coinTime = Random.Range(10f, 15f);
                 if (Escape.no != 2)
                 {
-                    GameObject car = Instantiate(chestCartoon);
-                    car.transform.localPosition = GetPosition(Random.Range(0, 360), 20) + transform.localPosition;
+                    GameObject chest = Instantiate(chestCartoon);
+                    chest.transform.localPosition = GetPosition(Random.Range(0, 360), 20) + transform.localPosition;
                 }
             }
             HashShield -= Time.deltaTime;
@@ -594,26 +594,26 @@ public class AutoMove : MonoBehaviour
                 shildTime = Random.Range(15f, 20f);
                 if (Escape.no != 2)
                 {
-                    GameObject car = Instantiate(shields);
-                    car.transform.localPosition = GetPosition(Random.Range(0, 360), 20) + transform.localPosition;
+                    GameObject pickup = Instantiate(shields);
+                    pickup.transform.localPosition = GetPosition(Random.Range(0, 360), 20) + transform.localPosition;
                 }
             }
 
-            Missile[] state = FindObjectsOfType<Missile>();
-            bool val = false;
+            Missile[] missiles = FindObjectsOfType<Missile>();
+            bool near = false;
 
-            foreach (Missile al in state)
+            foreach (Missile missile in missiles)
             {
-                if (Vector3.Distance(transform.position, al.transform.position) < 10)
+                if (Vector3.Distance(transform.position, missile.transform.position) < 10)
                 {
-                    val = true;
+                    near = true;
                     break;
                 }
             }
 
-            if (val != Anim.active)
+            if (near != Anim.active)
             {
-                Anim.SetActive(val);
+                Anim.SetActive(near);
             }
         }
         else if (stop == false)
@@ -763,8 +763,8 @@ public class AutoMove : MonoBehaviour
                 GameObject.Find("GameoverSound").GetComponent<AudioSource>().Play();
             }
 
-            TimeOut[] cop = FindObjectsOfType<TimeOut>();
-            foreach (TimeOut timeout in cop)
+            TimeOut[] timeOuts = FindObjectsOfType<TimeOut>();
+            foreach (TimeOut timeout in timeOuts)
             {
                 timeout.enabled = false;
             }
@@ -823,8 +823,8 @@ public class AutoMove : MonoBehaviour
                 GameObject.Find("GamewinSound").GetComponent<AudioSource>().Play();
             }
 
-            TimeOut[] cop = FindObjectsOfType<TimeOut>();
-            foreach (TimeOut timeout in cop)
+            TimeOut[] timeOuts = FindObjectsOfType<TimeOut>();
+            foreach (TimeOut timeout in timeOuts)
             {
                 timeout.enabled = false;
             }

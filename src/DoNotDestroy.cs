@@ -5,12 +5,12 @@ public class DoNotDestroy : MonoBehaviour {
 	public static AudioSource asc;
 	// Use this for initialization
 	void Start(){
-		AudioSource so = GetComponent<AudioSource>();
-		if(asc != null && asc != so)
+		AudioSource source = GetComponent<AudioSource>();
+		if(asc != null && asc != source)
 		{
 			Destroy (gameObject);
 		}else{
-			asc = so;
+			asc = source;
 			DontDestroyOnLoad (gameObject);
 		}
 	}

@@ -5,10 +5,10 @@ public class Indecater : MonoBehaviour {
 	Transform parent;
 	Vector2 v;
 	float angle;
-	Vector3 s;
+	Vector3 scale;
 	// Use this for initialization
 	void Start () {
-		s = transform.localScale;
+		scale = transform.localScale;
 		parent = transform.parent;
 	}
 	
@@ -23,7 +23,7 @@ public class Indecater : MonoBehaviour {
 		{
 			transform.localScale = Vector3.zero;
 		}else{
-			transform.localScale = s;
+			transform.localScale = scale;
 			angle = Mathf.Atan2(v.y, v.x)*Mathf.Rad2Deg;
 			transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
 		}

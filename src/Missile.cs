@@ -211,12 +211,12 @@ public class Missile : MonoBehaviour
 				GameObject.Find("DogSound3").GetComponent<AudioSource>().Play();
 			}
 
-			GameObject bloder = Instantiate(blast1);
-            bloder.transform.position = transform.position;
+			GameObject blast = Instantiate(blast1);
+            blast.transform.position = transform.position;
 
-            bloder.transform.GetChild(0).GetComponent<ParticleSystem>().Play();
-            bloder.transform.GetChild(1).GetComponent<ParticleSystem>().Play();
-            Destroy(bloder, 3f);
+            blast.transform.GetChild(0).GetComponent<ParticleSystem>().Play();
+            blast.transform.GetChild(1).GetComponent<ParticleSystem>().Play();
+            Destroy(blast, 3f);
 
         }
 

@@ -17,16 +17,16 @@ public class NearMe : MonoBehaviour
     {
 		if(!active)
         {
-			Missile[] bs = FindObjectsOfType<Missile>();
-			foreach (Missile b in bs)
+			Missile[] missiles = FindObjectsOfType<Missile>();
+			foreach (Missile missile in missiles)
             {
-				if(Vector3.Distance(transform.position,b.transform.position)<10)
+				if(Vector3.Distance(transform.position,missile.transform.position)<10)
                 {
 					var fire = Instantiate(shoot1);
 					fire.transform.localPosition = GetPosition(Random.Range(0, 360), 0f) + transform.localPosition;
 					break;
 				}
-				else if (Vector3.Distance(transform.position, b.transform.position)>10)
+				else if (Vector3.Distance(transform.position, missile.transform.position)>10)
                 {
 					active = true;
 				}

@@ -105,10 +105,10 @@ public class NextLevel : MonoBehaviour {
                 FindObjectOfType<CatSound>().StartCoroutine("NextPlay");
                 AutoMove.endless = 1;
                 GameObject.Find("Cat1").transform.GetChild(1).GetComponent<Animation>().CrossFade("Run Cat");
-                GameObject[] bs = GameObject.FindGameObjectsWithTag("Cop");
-                foreach(GameObject b in bs)
+                GameObject[] cops = GameObject.FindGameObjectsWithTag("Cop");
+                foreach(GameObject cop in cops)
                 {
-                    Destroy(b);
+                    Destroy(cop);
                 }
 
                 GameObject.Find("SaveMeCanvas").GetComponent<Canvas>().enabled = false;

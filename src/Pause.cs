@@ -18,22 +18,22 @@ public class Pause : MonoBehaviour
 			GameObject.Find("PauseSound").GetComponent<AudioSource>().Play();
 		}
 
-		var sc = FindObjectsOfType<TimeOut>();
-		foreach(var s in sc)
+		var timeOuts = FindObjectsOfType<TimeOut>();
+		foreach(var timeOut in timeOuts)
         {
-			s.enabled = false;
+			timeOut.enabled = false;
         }
 
-		var br = FindObjectsOfType<Barking>();
-		foreach(var s in br)
+		var barkings = FindObjectsOfType<Barking>();
+		foreach(var barking in barkings)
         {
-			s.enabled = false;
+			barking.enabled = false;
         }
 
-		var cp = FindObjectsOfType<CatSound>();
-		foreach(var d in cp)
+		var catSounds = FindObjectsOfType<CatSound>();
+		foreach(var catSound in catSounds)
         {
-			d.enabled = false;
+			catSound.enabled = false;
         }
 
 		GameObject.Find("DogSound1").GetComponent<AudioSource>().enabled = false;
@@ -60,22 +60,22 @@ public class Pause : MonoBehaviour
 			GameObject.Find("Music").GetComponent<AudioSource>().enabled = true;
 		}
 
-		var sc = FindObjectsOfType<TimeOut>();
-		foreach (var s in sc)
+		var timeOuts = FindObjectsOfType<TimeOut>();
+		foreach (var timeOut in timeOuts)
 		{
-			s.enabled = true;
+			timeOut.enabled = true;
 		}
 
-		var br = FindObjectsOfType<Barking>();
-		foreach (var s in br)
+		var barkings = FindObjectsOfType<Barking>();
+		foreach (var barking in barkings)
 		{
-			s.enabled = true;
+			barking.enabled = true;
 		}
 
-		var cp = FindObjectsOfType<CatSound>();
-		foreach (var d in cp)
+		var catSounds = FindObjectsOfType<CatSound>();
+		foreach (var catSound in catSounds)
 		{
-			d.enabled = true;
+			catSound.enabled = true;
 		}
 
 		GameObject.Find("DogSound1").GetComponent<AudioSource>().enabled = true;

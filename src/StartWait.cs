@@ -56,22 +56,22 @@ public class StartWait : MonoBehaviour
         {
             GameObject.Find("PauseSound").GetComponent<AudioSource>().Play();
         }
-        TimeOut[]ALL = FindObjectsOfType<TimeOut>();
+        TimeOut[] timeOuts = FindObjectsOfType<TimeOut>();
 
-        foreach (TimeOut To in ALL)
+        foreach (TimeOut timeOut in timeOuts)
         {
-            To.enabled = false;
+            timeOut.enabled = false;
         }
-        Barking[] Br = FindObjectsOfType<Barking>();
+        Barking[] barkings = FindObjectsOfType<Barking>();
 
-        foreach (Barking Bt in Br)
+        foreach (Barking barking in barkings)
         {
-            Bt.enabled = false;
+            barking.enabled = false;
         }
-        CatSound[] Jn = FindObjectsOfType<CatSound>();
-        foreach (CatSound to in Jn)
+        CatSound[] catSounds = FindObjectsOfType<CatSound>();
+        foreach (CatSound catSound in catSounds)
         {
-            to.enabled = false;
+            catSound.enabled = false;
         }
         GameObject.Find("DogSound1").GetComponent<AudioSource>().enabled = false;
         GameObject.Find("DogSound2").GetComponent<AudioSource>().enabled = false;
@@ -122,22 +122,22 @@ public class StartWait : MonoBehaviour
 
         if (PlayerPrefs.GetInt("Music") == 0)
             GameObject.Find("Music").GetComponent<AudioSource>().enabled = true;
-        TimeOut[] ALL = FindObjectsOfType<TimeOut>();
+        TimeOut[] timeOuts = FindObjectsOfType<TimeOut>();
 
-        foreach (TimeOut To in ALL)
+        foreach (TimeOut timeOut in timeOuts)
         {
-            To.enabled = true;
+            timeOut.enabled = true;
         }
-        Barking[] Br = FindObjectsOfType<Barking>();
+        Barking[] barkings = FindObjectsOfType<Barking>();
 
-        foreach (Barking Bt in Br)
+        foreach (Barking barking in barkings)
         {
-            Bt.enabled = true;
+            barking.enabled = true;
         }
-        CatSound[] Jn = FindObjectsOfType<CatSound>();
-        foreach (CatSound to in Jn)
+        CatSound[] catSounds = FindObjectsOfType<CatSound>();
+        foreach (CatSound catSound in catSounds)
         {
-            to.enabled = true;
+            catSound.enabled = true;
         }
         GameObject.Find("DogSound1").GetComponent<AudioSource>().enabled = true;
         GameObject.Find("DogSound2").GetComponent<AudioSource>().enabled = true;

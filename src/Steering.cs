@@ -6,7 +6,7 @@ public class Steering : MonoBehaviour
     public Transform myCar;
     Vector2 v;
     bool state = false;
-    float subtract;
+    float newangle;
     public float oldangle;
 
     // Use this for initialization
@@ -26,12 +26,12 @@ public class Steering : MonoBehaviour
 
                 v = Input.mousePosition - transform.position;
                 float angle = Mathf.Atan2(v.y, v.x) * Mathf.Rad2Deg;
-                subtract = oldangle + Mathf.DeltaAngle(oldangle, angle);
-                if (oldangle < subtract)
-                    transform.Rotate(new Vector3(0, 0, Mathf.Clamp((subtract - oldangle), 0, 10)));
+                newangle = oldangle + Mathf.DeltaAngle(oldangle, angle);
+                if (oldangle < newangle)
+                    transform.Rotate(new Vector3(0, 0, Mathf.Clamp((newangle - oldangle), 0, 10)));
                 else
-                    transform.Rotate(new Vector3(0, 0, Mathf.Clamp((subtract - oldangle), -10, 0)));
-                oldangle = subtract;
+                    transform.Rotate(new Vector3(0, 0, Mathf.Clamp((newangle - oldangle), -10, 0)));
+                oldangle = newangle;
                       myCar.rotation = transform.rotation;
             }
             else

@@ -48,8 +48,8 @@ public class Tanker : MonoBehaviour
             GetComponent<ConstantForce2D>().relativeForce = new Vector2(0f, 700f);
             turn = new Vector3(0, 0, 1.5f);
         }
-        GameObject Missiles = Instantiate(MissileBomb);
-        Missiles.transform.localPosition = new Vector3(transform.position.x, transform.position.y + 5f , -0.5f);
+        GameObject bomb = Instantiate(MissileBomb);
+        bomb.transform.localPosition = new Vector3(transform.position.x, transform.position.y + 5f , -0.5f);
         GetComponent<ConstantForce2D>().relativeForce = new Vector2(0f, 700f);
         StartCoroutine("MissileGenerator");
 
@@ -120,8 +120,8 @@ public class Tanker : MonoBehaviour
     {
         yield return new WaitForSeconds(4);
 
-        GameObject Missiles = Instantiate(MissileBomb);
-        Missiles.transform.localPosition = new Vector3(this.transform.position.x, this.transform.position.y + 5f , -0.5f);
+        GameObject bomb = Instantiate(MissileBomb);
+        bomb.transform.localPosition = new Vector3(this.transform.position.x, this.transform.position.y + 5f , -0.5f);
         if(LevelManager.CurruntLevel >= 18 && LevelManager.CurruntLevel <= 20)
         {
             yield return new WaitForSeconds(2);

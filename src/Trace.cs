@@ -8,12 +8,12 @@ public class Trace : MonoBehaviour {
  Transform cam;
  Vector3 v;
  bool changed;
- Vector3 vv;
+ Vector3 scale;
  void Start () {
   cam = Camera.main.transform.GetChild(0);
   // The starting scale is kept so that each random rescale starts from it and does not shrink the
   // decoration again and again.
-  vv= transform.GetChild(0).localScale;
+  scale= transform.GetChild(0).localScale;
   change();
  }
  void FixedUpdate () {
@@ -45,11 +45,11 @@ public class Trace : MonoBehaviour {
   }
  }
  void change(){
-  Vector3 cvv=  transform.GetChild(0).transform.localPosition ;
-  cvv.x = Random.Range(-0.3f,0.3f);
-  cvv.y = Random.Range(-0.4f,0.4f);
-  transform.GetChild(0).transform.localPosition = cvv; 
-  transform.GetChild(0).localScale = vv * Random.Range(0.5f,1);
+  Vector3 offset=  transform.GetChild(0).transform.localPosition ;
+  offset.x = Random.Range(-0.3f,0.3f);
+  offset.y = Random.Range(-0.4f,0.4f);
+  transform.GetChild(0).transform.localPosition = offset; 
+  transform.GetChild(0).localScale = scale * Random.Range(0.5f,1);
  
  }
 }
