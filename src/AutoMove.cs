@@ -560,9 +560,9 @@ public class AutoMove : MonoBehaviour
             if (time <= 0)
             {
                 time = Random.Range(5f, 8f) - LevelManager.CurruntLevel * 0.2f;
-                int count = Levels[(LevelManager.CurruntLevel - 1)].Cars.Length;
+                int count = Levels[LevelManager.CurruntLevel - 1].Cars.Length;
                 int index = Random.Range(0, count);
-                int kind = Levels[(LevelManager.CurruntLevel - 1)].Cars[index];
+                int kind = Levels[LevelManager.CurruntLevel - 1].Cars[index];
                 if (Escape.no != 2)
                 {
                     GameObject car = Instantiate(Cops[kind]);

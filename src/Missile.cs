@@ -186,7 +186,7 @@ public class Missile : MonoBehaviour
     private void OnCollisionEnter2D(Collision2D other)
     {
         AutoMove.CopCalc += 1;
-        FindObjectOfType<AutoMove>().copCounter.text = (AutoMove.CopCalc).ToString();
+        FindObjectOfType<AutoMove>().copCounter.text = AutoMove.CopCalc.ToString();
         FindObjectOfType<AutoMove>().destroyedCops.text = FindObjectOfType<AutoMove>().copCounter.text;
 
         if (other.gameObject.CompareTag("Cop"))

@@ -119,7 +119,7 @@ public class NextLevel : MonoBehaviour {
                 }
 
                 AutoMove.health = 1;
-                FindObjectOfType<AutoMove>().Life.text = (AutoMove.health).ToString();
+                FindObjectOfType<AutoMove>().Life.text = AutoMove.health.ToString();
                 Escape.no = 0;
             }
 
